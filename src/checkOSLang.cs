@@ -69,9 +69,7 @@ namespace trueOSLang
                 /* Arabic ========================================== */
                 case "1401": case "3c01": case "0c01": case "0801": case "2c01":
                 case "3401": case "3001": case "1001": case "1801": case "2001":
-                // Uses "401", not "0401", as a case label; it matches only if the stripped value
-                // has no leading zero.
-                case "4001": case "401": case "2801": case "1c01": case "3801":
+                case "4001": case "0401": case "2801": case "1c01": case "3801":
                 case "2401":
                     return "AR";
                 /* Chinese (Simplified) ============================= */
