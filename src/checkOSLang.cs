@@ -15,15 +15,15 @@ namespace trueOSLang
 			for (int i=0; i < count; i++)
 			{
 				var currentArg = args[i];
+                Microsoft.Win32.RegistryKey nlskey = null;
                 try
                 {
                     // Checking the OS Language.
-                    Microsoft.Win32.RegistryKey nlskey = Microsoft.Win32.Registry.LocalMachine;
+                    nlskey = Microsoft.Win32.Registry.LocalMachine;
 
-                    // The path is fixed to ControlSet001 rather than the current control set; if
-                    // the key is missing, OpenSubKey returns null and the following GetValue
-                    // throws the NullReferenceException caught below.
-                    nlskey = nlskey.OpenSubKey(@"SYSTEM\ControlSet001\Control\Nls\Language");
+                    // Reads the active control set; if the key is missing, OpenSubKey returns null
+                    // and the following GetValue throws the NullReferenceException caught below.
+                    nlskey = nlskey.OpenSubKey(@"SYSTEM\CurrentControlSet\Control\Nls\Language");
                     var OSlang = nlskey.GetValue("InstallLanguage").ToString();
                     // Strips the first "0000" anywhere in the value, so only the language
                     // identifier is left; any value whose text differs from the case labels, even
@@ -40,15 +40,15 @@ namespace trueOSLang
                         // never reset the exit value back to 1.
                         exitVal = 0;
                     }
-
-                    // Close is skipped when an exception is thrown, leaving the key to be released
-                    // only at process exit.
-                    nlskey.Close();
                 }catch(NullReferenceException e)
                 {
                     // Only null failures are caught; other exceptions such as a security error end
                     // the process instead of returning 1.
                     Console.WriteLine("Error: " + e.Message);
+                }
+                finally
+                {
+                    if (nlskey != null) nlskey.Close();
                 }
 
             }	
