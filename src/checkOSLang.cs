@@ -25,7 +25,7 @@ namespace trueOSLang
                     // and the following GetValue throws the NullReferenceException caught below.
                     nlskey = nlskey.OpenSubKey(@"SYSTEM\CurrentControlSet\Control\Nls\Language");
                     var OSlang = nlskey.GetValue("InstallLanguage").ToString();
-                    // Strips the first "0000" anywhere in the value, so only the language
+                    // Strips every "0000" in the value, so only the language
                     // identifier is left; any value whose text differs from the case labels, even
                     // just in letter case, maps to "0".
                     OSlang = OSlang.Replace("0000", "");
